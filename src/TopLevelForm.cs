@@ -608,6 +608,7 @@ namespace RuTast
             this.arrangeAllToolStripMenuItem.Name = "arrangeAllToolStripMenuItem";
             this.arrangeAllToolStripMenuItem.Size = new System.Drawing.Size(147, 22);
             this.arrangeAllToolStripMenuItem.Text = "&Arrange All";
+            this.arrangeAllToolStripMenuItem.Click += new System.EventHandler(this.arrangeAllToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -1219,6 +1220,8 @@ namespace RuTast
             this.Text = "RuTast 2.1";
             this.InputLanguageChanged += new System.Windows.Forms.InputLanguageChangedEventHandler(this.TopLevelForm_InputLanguageChanged);
             this.Shown += new System.EventHandler(this.TopLevelForm_Shown);
+            this.Activated += new System.EventHandler(this.TopLevelForm_Activated);
+            this.richTextBox.GotFocus += new System.EventHandler(this.TopLevelForm_Activated);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.editUndoToolStripMenuItem)).EndInit();
@@ -1564,7 +1567,7 @@ namespace RuTast
             bool pasteOk = false;
             // Paste is enabled if the box can paste at least one format on the clipboard. An empty
             // format list leaves it disabled.
-            foreach (string s in Clipboard.GetDataObject().GetFormats())
+            foreach (string s in (Clipboard.GetDataObject() ?? new DataObject()).GetFormats())
             {
                 if (richTextBox.CanPaste(DataFormats.GetFormat(s)))
                 {
@@ -1678,6 +1681,7 @@ namespace RuTast
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 keyboardSettings = dlg.keyboardSettings;
+                keyboardSwitcher.KeyboardSettings = keyboardSettings;
                 SaveKeyboardSettings();
                 PopulateLanguageComboBox();
                 keyboardSwitcher.SynchronizeWithWindows();
@@ -1836,6 +1840,27 @@ namespace RuTast
             {
                 // The application exits when the check fails.
                 Application.Exit();
+            }
+        }
+
+        private void TopLevelForm_Activated(object sender, EventArgs e)
+        {
+            // The window in use is the main form, so the hot key filter reaches it.
+            MultiSDIApplication.Application.SetMainForm(this);
+        }
+
+        private void arrangeAllToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The open document windows are cascaded from the top left of the screen.
+            Point location = Screen.PrimaryScreen.WorkingArea.Location;
+            foreach (Doc doc in docViewComponent.Doc.MultiSDIDocList.Items)
+            {
+                foreach (DocViewComponent view in doc.ViewList)
+                {
+                    view.HostingForm.Location = location;
+                    view.HostingForm.BringToFront();
+                    location.Offset(SystemInformation.CaptionHeight, SystemInformation.CaptionHeight);
+                }
             }
         }
 

@@ -1,0 +1,58 @@
+#!/usr/bin/env bash
+# Installs, builds, tests and starts RuTast on Debian: net48 built with the .NET SDK, run by Mono.
+#   bash run.sh test               install what is missing, build, run the tests
+#   bash run.sh start [file.rtf]   start the program on $DISPLAY (an Xvfb of its own when unset)
+set -eu
+top=$(cd "$(dirname "$0")" && pwd)
+cd "$top"
+packages="mono-complete xvfb xdotool gcc libx11-dev libxtst-dev cups printer-driver-cups-pdf fp-utils"
+
+install() {
+    if ! dpkg -s $packages >/dev/null 2>&1; then
+        apt-get update
+        DEBIAN_FRONTEND=noninteractive apt-get install -y $packages
+    fi
+}
+
+build() {
+    dotnet build tests/RuTast.Tests/RuTast.Tests.csproj -nologo -v q
+    gcc -shared -fPIC -o stubs/libuser32.so stubs/user32.c -lX11 -lXtst
+}
+
+environment() {
+    export MONO_IOMAP=all LANG=${LANG:-en_US.UTF-8}
+    export PATH="$top/stubs:$PATH" LD_LIBRARY_PATH="$top/stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+    if [ -z "${DISPLAY:-}" ]; then
+        export DISPLAY=:99
+        pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+    fi
+    bash stubs/printer.sh >/dev/null
+}
+
+case "${1:-}" in
+test)
+    install
+    build
+    runner=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')nunit.consolerunner/3.16.3/tools/nunit3-console.exe
+    results=$(mktemp -d)
+    environment
+    # A fresh home: the trial starts anew, and no settings or recent files of a user are read.
+    export HOME="$results/home" LANG=en_US.UTF-8
+    mkdir -p "$HOME"
+    status=0
+    mono "$runner" tests/RuTast.Tests/bin/Debug/net48/RuTast.Tests.dll --noheader \
+        --work="$results" || status=$?
+    sed -n 's/.*<test-run [^>]* passed="\([0-9]*\)" failed="\([0-9]*\)".*/\1 passed, \2 failed/p' \
+        "$results/TestResult.xml"
+    exit $status
+    ;;
+start)
+    shift
+    environment
+    exec mono src/bin/Debug/net48/RuTast.exe "$@"
+    ;;
+*)
+    echo "usage: bash run.sh test | start [file.rtf]" >&2
+    exit 2
+    ;;
+esac
