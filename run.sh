@@ -5,7 +5,7 @@
 set -eu
 top=$(cd "$(dirname "$0")" && pwd)
 cd "$top"
-packages="mono-complete xvfb xdotool gcc libx11-dev libxtst-dev cups printer-driver-cups-pdf fp-utils"
+packages="mono-complete xvfb twm xdotool gcc libx11-dev libxtst-dev cups printer-driver-cups-pdf fp-utils"
 
 install() {
     if ! dpkg -s $packages >/dev/null 2>&1; then
@@ -20,11 +20,18 @@ build() {
 }
 
 environment() {
-    export MONO_IOMAP=all LANG=${LANG:-en_US.UTF-8}
+    # The keyboard settings of the first start come from the UI language: C gives none.
+    case "${LANG:-C}" in C|C.*|POSIX) LANG=en_US.UTF-8 ;; esac
+    export MONO_IOMAP=all LANG
     export PATH="$top/stubs:$PATH" LD_LIBRARY_PATH="$top/stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+    # With no display, an Xvfb of its own: $1 the display, $2 "wm" for a window manager (without
+    # one, Mono's windows lose the keyboard after a dialog; the tests expect none).
     if [ -z "${DISPLAY:-}" ]; then
-        export DISPLAY=:99
-        pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+        export DISPLAY=$1
+        pgrep -f "Xvfb $1 " >/dev/null || { Xvfb $1 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+        if [ "${2:-}" = wm ]; then
+            pgrep -f "twm -display $1" >/dev/null || { twm -display $1 >/dev/null 2>&1 & sleep 1; }
+        fi
     fi
     bash stubs/printer.sh >/dev/null
 }
@@ -35,7 +42,7 @@ test)
     build
     runner=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')nunit.consolerunner/3.16.3/tools/nunit3-console.exe
     results=$(mktemp -d)
-    environment
+    environment :98
     # A fresh home: the trial starts anew, and no settings or recent files of a user are read.
     export HOME="$results/home" LANG=en_US.UTF-8
     mkdir -p "$HOME"
@@ -48,7 +55,7 @@ test)
     ;;
 start)
     shift
-    environment
+    environment :99 wm
     exec mono src/bin/Debug/net48/RuTast.exe "$@"
     ;;
 *)

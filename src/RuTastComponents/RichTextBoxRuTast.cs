@@ -66,7 +66,8 @@ namespace RuTastComponents {
 
         /// <summary>
         /// Draws the text from charFrom that fits in e.MarginBounds, each paragraph in its font if
-        /// it has one, else in Font; returns the index of the first character not printed.
+        /// it has one, else in Font; returns the index of the first character not printed. The
+        /// fonts are read from a copy, so that this box's selection stays and raises no events.
         /// </summary>
         public int Print(int charFrom, int charTo, PrintPageEventArgs e) {
             string text = Text;
@@ -79,14 +80,15 @@ namespace RuTastComponents {
             }
             float y = page.Top;
             int i = charFrom;
-            int selectionStart = SelectionStart, selectionLength = SelectionLength;
+            using (RichTextBox copy = new RichTextBox())
             using (Brush brush = new SolidBrush(ForeColor))
             using (StringFormat format = new StringFormat(StringFormat.GenericTypographic) { FormatFlags = StringFormatFlags.LineLimit }) {
+                copy.Rtf = Rtf;
                 while (i < charTo) {
                     int end = text.IndexOf('\n', i, charTo - i);
                     end = end < 0 ? charTo : end;
-                    Select(i, end - i);
-                    Font font = SelectionFont ?? Font;
+                    copy.Select(i, end - i);
+                    Font font = copy.SelectionFont ?? Font;
                     string paragraph = text.Substring(i, end - i), measured = paragraph.Length == 0 ? " " : paragraph;
                     RectangleF rest = new RectangleF(page.Left, y, page.Width, page.Bottom - y);
                     int fitted, lines;
@@ -102,7 +104,6 @@ namespace RuTastComponents {
                     i = Math.Min(end + 1, charTo);
                 }
             }
-            Select(selectionStart, selectionLength);
             return i;
         }
     }

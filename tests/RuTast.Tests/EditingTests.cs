@@ -166,8 +166,14 @@ namespace RuTast.Tests {
             int pages = 0;
             document.PrintController = new PreviewPrintController();
             document.PrintPage += delegate { pages++; };
+            // Printing leaves the editor's selection alone: under Mono a selection moved by code
+            // makes the format bar read SelectionFont in a broken state, which ends the print.
+            box.Select(7, 3);
+            int selectionChanges = 0;
+            box.SelectionChanged += delegate { selectionChanges++; };
             document.Print();
             Assert.That(pages, Is.InRange(2, 100));
+            Assert.That(new[] { selectionChanges, box.SelectionStart, box.SelectionLength }, Is.EqualTo(new[] { 0, 7, 3 }));
         }
     }
 }

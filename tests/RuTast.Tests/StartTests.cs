@@ -8,9 +8,10 @@ using NUnit.Framework;
 namespace RuTast.Tests {
     /// <summary>
     /// Starts RuTast.exe as a user does (Program.Main, MultiSDIApplication, ProgComp) on the test's
-    /// X display and works it with xdotool.
+    /// X display and works it with xdotool. It runs first: after the other tests, its clicks
+    /// did not reach the program's dialog.
     /// </summary>
-    [TestFixture]
+    [TestFixture, Order(1)]
     public class StartTests {
         private static string Run(string program, string arguments) {
             ProcessStartInfo psi = new ProcessStartInfo(program, arguments);
@@ -59,8 +60,8 @@ namespace RuTast.Tests {
             try {
                 Assert.That(WaitFor(() => Find("RuTast Trial Mode") != null), Is.True, "the trial dialog guards the start");
                 Assert.That(Find("first.rtf"), Is.Not.Null, "the main window with the file behind the dialog");
-                // A click gives the dialog the keyboard, then Alt+U: "&Use Evaluation Version".
-                Run("xdotool", "mousemove --window " + Find("RuTast Trial Mode") + " 30 30 click 1 sleep 0.5 key alt+u");
+                // Each control is an X window named by its text.
+                Run("xdotool", "mousemove --window " + Find("^&Use Evaluation Version$") + " 10 10 click 1");
                 Assert.That(WaitFor(() => Find("RuTast Trial Mode") == null), Is.True, "Use Evaluation Version closes the dialog");
                 Assert.That(program.HasExited, Is.False, "and lets the program run");
 
