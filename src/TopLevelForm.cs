@@ -1845,7 +1845,8 @@ namespace RuTast
 
         private void TopLevelForm_Activated(object sender, EventArgs e)
         {
-            // The window in use is the main form, so the hot key filter reaches it.
+            // The window in use is the main form, so the hot key filter reaches it. Also raised
+            // when the editor gets the focus: Mono without a window manager raises no Activated.
             MultiSDIApplication.Application.SetMainForm(this);
         }
 
