@@ -26,12 +26,8 @@ namespace RuTast.Tests {
             Directory.CreateDirectory(dir);
         }
 
-        static T Field<T>(object o, string name) {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Click(TopLevelForm form, string item) {
-            Field<ToolStripItem>(form, item).PerformClick();
+            TestSupport.Field<ToolStripItem>(form, item).PerformClick();
             TestSupport.DoEvents(300);
         }
 
@@ -103,8 +99,8 @@ namespace RuTast.Tests {
             int step = SystemInformation.CaptionHeight;
             Assert.AreEqual(new Point(first.Left + step, first.Top + step), second.Location);
 
-            Field<ToolStripMenuItem>(first, "windowToolStripMenuItem").ShowDropDown();
-            ToolStripItemCollection windows = Field<ToolStripMenuItem>(first, "windowDocumentToolStripMenuItem").DropDownItems;
+            TestSupport.Field<ToolStripMenuItem>(first, "windowToolStripMenuItem").ShowDropDown();
+            ToolStripItemCollection windows = TestSupport.Field<ToolStripMenuItem>(first, "windowDocumentToolStripMenuItem").DropDownItems;
             CollectionAssert.AreEqual(new[] { first.Text, second.Text }, windows.Cast<ToolStripItem>().Select(i => i.Text));
             windows[1].PerformClick();
 
@@ -126,8 +122,8 @@ namespace RuTast.Tests {
             form.docViewComponent.FileOpen(gone);
             form.docViewComponent.FileOpen(kept);
             File.Delete(gone);
-            ToolStripMenuItem fileMenu = Field<ToolStripMenuItem>(form, "fileToolStripMenuItem");
-            ToolStripMenuItem mru = Field<ToolStripMenuItem>(form, "FileMruToolStripMenuItem");
+            ToolStripMenuItem fileMenu = TestSupport.Field<ToolStripMenuItem>(form, "fileToolStripMenuItem");
+            ToolStripMenuItem mru = TestSupport.Field<ToolStripMenuItem>(form, "FileMruToolStripMenuItem");
             fileMenu.ShowDropDown();
             fileMenu.HideDropDown();
             Func<string, ToolStripItem> item = p => mru.DropDownItems.Cast<ToolStripItem>().FirstOrDefault(i => i.Text.EndsWith(p));
@@ -140,7 +136,7 @@ namespace RuTast.Tests {
             Assert.IsNull(item(gone));
             // The list is kept between runs: a new window shows the same list.
             using (TopLevelForm other = new TopLevelForm()) {
-                ToolStripMenuItem otherMru = Field<ToolStripMenuItem>(other, "FileMruToolStripMenuItem");
+                ToolStripMenuItem otherMru = TestSupport.Field<ToolStripMenuItem>(other, "FileMruToolStripMenuItem");
                 Assert.AreEqual(mru.DropDownItems.Count, otherMru.DropDownItems.Count);
             }
             int windows = Application.OpenForms.Count;
@@ -210,7 +206,7 @@ namespace RuTast.Tests {
         [Test]
         public void DroppedFilesOpen() {
             TopLevelForm form = TestSupport.OpenMainForm();
-            DragAndDropFileComponent drop = Field<DragAndDropFileComponent>(form, "dragAndDropFileComponent1");
+            DragAndDropFileComponent drop = TestSupport.Field<DragAndDropFileComponent>(form, "dragAndDropFileComponent1");
             Func<string, DataObject, DragEventArgs> raise = (handler, data) => {
                 DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
                 typeof(DragAndDropFileComponent).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(drop, new object[] { form, e });

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 using FormatStripCtrls;
@@ -30,7 +29,7 @@ namespace RuTast.Tests {
         }
 
         private T Field<T>(string name) {
-            return (T)typeof(TopLevelForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return TestSupport.Field<T>(form, name);
         }
 
         private bool Enabled(string name) {

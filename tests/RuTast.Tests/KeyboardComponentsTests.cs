@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using BraretiaGlobal;
@@ -17,10 +16,6 @@ namespace RuTast.Tests {
         [TearDown]
         public void TearDown() {
             TestSupport.CloseAll();
-        }
-
-        static T Field<T>(TopLevelForm form, string name) {
-            return (T)typeof(TopLevelForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static void ClickOn(Control control) {
@@ -47,7 +42,7 @@ namespace RuTast.Tests {
         public void TypingTranslatesTheRussianLayoutWithShiftAndCapsLockButNotAutoLayouts() {
             TopLevelForm form = TestSupport.OpenMainForm();
             RichTextBoxRuTast box = form.richTextBox;
-            KeyboardControl keyboard = Field<KeyboardControl>(form, "keyboardControl");
+            KeyboardControl keyboard = TestSupport.Field<KeyboardControl>(form, "keyboardControl");
             KeyboardPair pair = new AutomaticKeyboardSettings(1033, true, keyboard).Process().keyboardPairList[0];
             ClickOn(box);
             box.Clear();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using BraretiaGlobal;
 using NUnit.Framework;
@@ -31,17 +30,13 @@ namespace RuTast.Tests {
             Settings.Default.Save();
         }
 
-        static object Field(object o, string name) {
-            return typeof(TopLevelForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        RuTastKeyboardSwitcher Switcher { get { return (RuTastKeyboardSwitcher)Field(form, "keyboardSwitcher"); } }
-        List<KeyboardPair> Pairs { get { return ((KeyboardSettings)Field(form, "keyboardSettings")).keyboardPairList; } }
-        ToolStripComboBox Combo { get { return (ToolStripComboBox)Field(form, "languageToolStripComboBox"); } }
-        KeyboardLayoutWithAuto Active { get { return ((RichTextBoxRuTast)Field(form, "richTextBox")).keyboardLayoutWithAuto; } }
+        RuTastKeyboardSwitcher Switcher { get { return TestSupport.Field<RuTastKeyboardSwitcher>(form, "keyboardSwitcher"); } }
+        List<KeyboardPair> Pairs { get { return TestSupport.Field<KeyboardSettings>(form, "keyboardSettings").keyboardPairList; } }
+        ToolStripComboBox Combo { get { return TestSupport.Field<ToolStripComboBox>(form, "languageToolStripComboBox"); } }
+        KeyboardLayoutWithAuto Active { get { return TestSupport.Field<RichTextBoxRuTast>(form, "richTextBox").keyboardLayoutWithAuto; } }
 
         void Click(string item) {
-            ((ToolStripItem)Field(form, item)).PerformClick();
+            TestSupport.Field<ToolStripItem>(form, item).PerformClick();
         }
 
         // Opens Tools > Keyboard settings..., picks German to add and clicks the buttons.
@@ -62,7 +57,7 @@ namespace RuTast.Tests {
             Click("toolsSwitchToNextKeyboardToolStripMenuItem");
             Assert.AreSame(pair.keyboardLayouts[1], Active);
             Assert.AreEqual(1049, Active.keyboardLayout.lcid);
-            Assert.AreEqual(ActiveKeyboardLayout.second, ((KeyboardControl)Field(form, "keyboardControl")).ActiveText);
+            Assert.AreEqual(ActiveKeyboardLayout.second, TestSupport.Field<KeyboardControl>(form, "keyboardControl").ActiveText);
             Click("toolsSwitchToNextKeyboarStripButton");
             Assert.AreSame(pair.keyboardLayouts[0], Active);
         }

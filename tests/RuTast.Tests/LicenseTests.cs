@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 using RuTast.Properties;
@@ -27,10 +26,6 @@ namespace RuTast.Tests {
 
         static void Click(Form form, string button) {
             ((Button)form.Controls.Find(button, true)[0]).PerformClick();
-        }
-
-        static object Field(object o, string name) {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         // Cancels the next trial dialog and returns it, so that its type and text can be checked.
@@ -89,7 +84,7 @@ namespace RuTast.Tests {
                 Click(input, answer);
             });
             TestSupport.WhenShown(f => f.GetType().Name == "MessageBoxForm", f => {
-                message = (string)Field(f, "msgbox_text");
+                message = TestSupport.Field<string>(f, "msgbox_text");
                 f.Controls.OfType<Button>().First().PerformClick();
             });
             Assert.IsFalse(Misc.LicenseOrDemoIsOk());
@@ -119,7 +114,7 @@ namespace RuTast.Tests {
             order(typeof(DemoOverDlg), "orderInfoBtn");
             settings.offset = 0;
             TopLevelForm form = TestSupport.OpenMainForm();
-            ((ToolStripMenuItem)Field(form, "helpRuTastOnlineToolStripMenuItem")).PerformClick();
+            TestSupport.Field<ToolStripMenuItem>(form, "helpRuTastOnlineToolStripMenuItem").PerformClick();
             WaitForLines(log, 3);
             string ordering = Resources.InternetOrderingInformation;
             CollectionAssert.AreEqual(new[] { ordering, ordering, Resources.InternetRuTast }, File.ReadAllLines(log));
@@ -142,7 +137,7 @@ namespace RuTast.Tests {
                 text = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
                 Click(f, "okBtn");
             });
-            ((ToolStripMenuItem)Field(form, "helpAboutRuTastToolStripMenuItem")).PerformClick();
+            TestSupport.Field<ToolStripMenuItem>(form, "helpAboutRuTastToolStripMenuItem").PerformClick();
             StringAssert.Contains("RuTast", text);
             StringAssert.Contains("Version 2.1", text);
             Assert.IsFalse(about.Visible);

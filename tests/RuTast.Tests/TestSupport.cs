@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -77,6 +78,11 @@ namespace RuTast.Tests {
             TopLevelForm form = (TopLevelForm)progComp.multiSDIDocList.OnCreateMainForm(new ReadOnlyCollection<string>(commandLine));
             DoEvents(300);
             return form;
+        }
+
+        /// <summary>The private field name of o (the windows' controls and components).</summary>
+        public static T Field<T>(object o, string name) {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>Lets the message loop run for ms milliseconds.</summary>
