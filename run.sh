@@ -5,7 +5,7 @@
 set -eu
 top=$(cd "$(dirname "$0")" && pwd)
 cd "$top"
-packages="mono-complete xvfb twm xdotool gcc libx11-dev libxtst-dev cups printer-driver-cups-pdf fp-utils"
+packages="mono-complete xvfb openbox xdotool gcc libx11-dev libxtst-dev cups printer-driver-cups-pdf fp-utils"
 
 install() {
     if ! dpkg -s $packages >/dev/null 2>&1; then
@@ -24,13 +24,13 @@ environment() {
     case "${LANG:-C}" in C|C.*|POSIX) LANG=en_US.UTF-8 ;; esac
     export MONO_IOMAP=all LANG
     export PATH="$top/stubs:$PATH" LD_LIBRARY_PATH="$top/stubs${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-    # With no display, an Xvfb of its own: $1 the display, $2 "wm" for a window manager (without
-    # one, Mono's windows lose the keyboard after a dialog; the tests expect none).
+    # With no display, an Xvfb of its own: $1 the display, $2 "wm" for the window manager openbox
+    # (without one, or under twm, Mono's windows lose the keyboard after a dialog; the tests expect none).
     if [ -z "${DISPLAY:-}" ]; then
         export DISPLAY=$1
         pgrep -f "Xvfb $1 " >/dev/null || { Xvfb $1 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
         if [ "${2:-}" = wm ]; then
-            pgrep -f "twm -display $1" >/dev/null || { twm -display $1 >/dev/null 2>&1 & sleep 1; }
+            pgrep -f "openbox --sm-disable" >/dev/null || { openbox --sm-disable >/dev/null 2>&1 & sleep 1; }
         fi
     fi
     bash stubs/printer.sh >/dev/null
