@@ -291,7 +291,6 @@ namespace RuTast
             this.toolStripMenuItem4,
             this.fileExitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
-            this.fileToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
             this.fileToolStripMenuItem.Text = "&File";
             // 
@@ -1374,8 +1373,14 @@ namespace RuTast
             // The flag is held only around the Rtf assignment, which raises TextChanged;
             // richTextBox_TextChanged checks it.
             viewUpdating = true;
-            richTextBox.Rtf = (string)((UpdateViewEventArgs)e).Data;
-            viewUpdating = false;
+            try
+            {
+                richTextBox.Rtf = (string)((UpdateViewEventArgs)e).Data;
+            }
+            finally
+            {
+                viewUpdating = false;
+            }
 		}
 
  		private void filePageSetupToolStripMenuItem_Click(object sender, System.EventArgs e)

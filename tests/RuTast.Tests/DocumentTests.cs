@@ -84,6 +84,12 @@ namespace RuTast.Tests {
             TestSupport.DoEvents(300);
             Assert.AreNotSame(empty, Newest());
             StringAssert.Contains("Other", Newest().richTextBox.Text);
+            // A file the editor refuses as rich text still leaves its window taking edits.
+            Click(form, "fileNewToolStripMenuItem");
+            TopLevelForm refused = Newest();
+            Assert.Catch(() => refused.docViewComponent.FileOpen(Rtf("refused.rtf", @"\'zz")));
+            Type(refused, "Edited");
+            Assert.IsTrue(refused.docViewComponent.Modified);
         }
 
         [Test]
