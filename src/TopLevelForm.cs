@@ -47,7 +47,7 @@ namespace RuTast
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem formanToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem formatToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
@@ -171,7 +171,7 @@ namespace RuTast
             this.viewFormatBarToolStripMenuItem = new BRARETIAControls.ToolStripMenuItemUpdateCommand();
             this.viewKeyboardToolStripMenuItem = new BRARETIAControls.ToolStripMenuItemUpdateCommand();
             this.viewStatusBarToolStripMenuItem = new BRARETIAControls.ToolStripMenuItemUpdateCommand();
-            this.formanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.formatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.formatFontToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.formatBulletStyleToolStripMenuItem = new BRARETIAControls.ToolStripMenuItemUpdateCommand();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -265,7 +265,7 @@ namespace RuTast
             this.fileToolStripMenuItem,
             this.editToolStripMenuItem,
             this.viewToolStripMenuItem,
-            this.formanToolStripMenuItem,
+            this.formatToolStripMenuItem,
             this.toolsToolStripMenuItem,
             this.windowToolStripMenuItem,
             this.helpToolStripMenuItem});
@@ -515,14 +515,14 @@ namespace RuTast
             this.viewStatusBarToolStripMenuItem.UpdateCommand += new System.EventHandler(this.viewStatusBarToolStripMenuItem_UpdateCommand);
             this.viewStatusBarToolStripMenuItem.Click += new System.EventHandler(this.viewStatusBarToolStripMenuItem_Click);
             // 
-            // formanToolStripMenuItem
+            // formatToolStripMenuItem
             // 
-            this.formanToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.formatToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.formatFontToolStripMenuItem,
             this.formatBulletStyleToolStripMenuItem});
-            this.formanToolStripMenuItem.Name = "formanToolStripMenuItem";
-            this.formanToolStripMenuItem.Size = new System.Drawing.Size(53, 20);
-            this.formanToolStripMenuItem.Text = "Fo&rmat";
+            this.formatToolStripMenuItem.Name = "formatToolStripMenuItem";
+            this.formatToolStripMenuItem.Size = new System.Drawing.Size(53, 20);
+            this.formatToolStripMenuItem.Text = "Fo&rmat";
             // 
             // formatFontToolStripMenuItem
             // 
