@@ -119,7 +119,7 @@ namespace RuTast
         private System.Windows.Forms.HelpProvider helpProvider;
         private System.Windows.Forms.ToolStripMenuItem helpRuTastHelpToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
-        private System.Windows.Forms.ToolStripButton toolsSwitchToNextKeyboarStripButton;
+        private System.Windows.Forms.ToolStripButton toolsSwitchToNextKeyboardToolStripButton;
         private System.Windows.Forms.ToolStripMenuItem helpRuTastOnlineToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
         private System.Windows.Forms.ToolStripMenuItem helpAboutRuTastToolStripMenuItem;
@@ -208,7 +208,7 @@ namespace RuTast
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.languageToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolsSwitchToNextKeyboarStripButton = new System.Windows.Forms.ToolStripButton();
+            this.toolsSwitchToNextKeyboardToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.pageSetupDialog1 = new System.Windows.Forms.PageSetupDialog();
             this.printDocument1 = new System.Drawing.Printing.PrintDocument();
             this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
@@ -687,7 +687,7 @@ namespace RuTast
             this.toolStripSeparator7,
             this.languageToolStripComboBox,
             this.toolStripSeparator8,
-            this.toolsSwitchToNextKeyboarStripButton});
+            this.toolsSwitchToNextKeyboardToolStripButton});
             this.toolbarToolStrip.Location = new System.Drawing.Point(0, 24);
             this.toolbarToolStrip.Name = "toolbarToolStrip";
             this.toolbarToolStrip.Size = new System.Drawing.Size(557, 29);
@@ -852,16 +852,16 @@ namespace RuTast
             this.toolStripSeparator8.Name = "toolStripSeparator8";
             this.toolStripSeparator8.Size = new System.Drawing.Size(6, 29);
             // 
-            // toolsSwitchToNextKeyboarStripButton
+            // toolsSwitchToNextKeyboardToolStripButton
             // 
-            this.toolsSwitchToNextKeyboarStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolsSwitchToNextKeyboarStripButton.Image = ((System.Drawing.Image)(resources.GetObject("toolsSwitchToNextKeyboarStripButton.Image")));
-            this.toolsSwitchToNextKeyboarStripButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolsSwitchToNextKeyboarStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolsSwitchToNextKeyboarStripButton.Name = "toolsSwitchToNextKeyboarStripButton";
-            this.toolsSwitchToNextKeyboarStripButton.Size = new System.Drawing.Size(27, 26);
-            this.toolsSwitchToNextKeyboarStripButton.Text = "Switch to next keyboard";
-            this.toolsSwitchToNextKeyboarStripButton.Click += new System.EventHandler(this.toolsSwitchToNextKeyboarStripButton_Click);
+            this.toolsSwitchToNextKeyboardToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolsSwitchToNextKeyboardToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("toolsSwitchToNextKeyboardToolStripButton.Image")));
+            this.toolsSwitchToNextKeyboardToolStripButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolsSwitchToNextKeyboardToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolsSwitchToNextKeyboardToolStripButton.Name = "toolsSwitchToNextKeyboardToolStripButton";
+            this.toolsSwitchToNextKeyboardToolStripButton.Size = new System.Drawing.Size(27, 26);
+            this.toolsSwitchToNextKeyboardToolStripButton.Text = "Switch to next keyboard";
+            this.toolsSwitchToNextKeyboardToolStripButton.Click += new System.EventHandler(this.toolsSwitchToNextKeyboardToolStripButton_Click);
             // 
             // pageSetupDialog1
             // 
@@ -1817,7 +1817,7 @@ namespace RuTast
             Help.ShowHelp(this, helpProvider.HelpNamespace, helpProvider.GetHelpNavigator(this), helpProvider.GetHelpKeyword(this));
         }
 
-        private void toolsSwitchToNextKeyboarStripButton_Click(object sender, EventArgs e)
+        private void toolsSwitchToNextKeyboardToolStripButton_Click(object sender, EventArgs e)
         {
             toolsSwitchToNextKeyboard();
         }

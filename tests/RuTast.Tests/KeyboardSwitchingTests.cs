@@ -58,7 +58,7 @@ namespace RuTast.Tests {
             Assert.AreSame(pair.keyboardLayouts[1], Active);
             Assert.AreEqual(1049, Active.keyboardLayout.lcid);
             Assert.AreEqual(ActiveKeyboardLayout.second, TestSupport.Field<KeyboardControl>(form, "keyboardControl").ActiveText);
-            Click("toolsSwitchToNextKeyboarStripButton");
+            Click("toolsSwitchToNextKeyboardToolStripButton");
             Assert.AreSame(pair.keyboardLayouts[0], Active);
         }
 
