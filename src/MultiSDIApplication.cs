@@ -29,7 +29,6 @@ namespace RuTast {
             // The process keeps running while any document window is open, even after the main
             // form closes.
             ShutdownStyle = ShutdownMode.AfterAllFormsClose;
-            ProgComp unused = new ProgComp();
 		}
 
 		protected override void OnCreateMainForm() {
