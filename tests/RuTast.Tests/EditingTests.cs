@@ -8,7 +8,7 @@ using FormatStripCtrls;
 
 namespace RuTast.Tests {
     /// <summary>
-    /// Issue 5: editing commands, the bars, the format bar and printing, through TopLevelForm.
+    /// Editing commands, the bars, the format bar and printing, through TopLevelForm.
     /// </summary>
     [TestFixture]
     public class EditingTests {
